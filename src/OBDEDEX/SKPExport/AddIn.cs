@@ -81,9 +81,21 @@ namespace OBDEDEX.SKPExport
             ((Command)sender).IsEnabled = true;
         }
 
+        public void Register_Executing(object sender, EventArgs e)
+        {
+            string key = Microsoft.VisualBasic.Interaction.InputBox("Enter your registration key:", "Register", "");
+            if (key.Length > 0)
+                System.Windows.Forms.MessageBox.Show(Licensing.LicenceServer.Register(key) ? "Registered." : "The key was not accepted.", "Register");
+        }
+
         public void About_Updating(object sender, EventArgs e)
         {
             ((Command)sender).IsEnabled = true;
+        }
+
+        public void About_Executing(object sender, EventArgs e)
+        {
+            System.Windows.Forms.MessageBox.Show("Version " + Assembly.GetExecutingAssembly().GetName().Version, "About");
         }
 
         private void InitializeExport()
