@@ -33,16 +33,12 @@ namespace OBDEDEX.SKPExport
         /// </summary>
         public virtual string GetCustomUI()
         {
-            string result;
             // The stream is null if no resource named exactly "Ribbon.xml" is embedded, so a
             // renamed or missing resource makes this call fail.
             using (StreamReader sr = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("Ribbon.xml")))
             {
-                result = sr.ReadToEnd();
+                return sr.ReadToEnd();
             }
-                
-
-            return result;
         }
 
         /// <summary>
